@@ -123,9 +123,9 @@ public class BluePortalScript: MonoBehaviour
         {
             if (isLaserCreate)
             {
-                // The hit test uses laserVect. This ray gives only the start point and the no-hit
-                // end, 20 units along -transform.right.
-                Ray2D ray = new Ray2D(transform.position, -transform.right);
+                // The beam is drawn along laserVect, the direction the hit test uses, and runs 20
+                // units when nothing is hit.
+                Ray2D ray = new Ray2D(transform.position, laserVect);
                 RaycastHit2D hit = Physics2D.Raycast(transform.position, laserVect);
                 laser.SetPosition(0, ray.origin);
 

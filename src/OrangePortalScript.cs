@@ -126,7 +126,7 @@ public class OrangePortalScript : MonoBehaviour {
 		{
 			if(isLaserCreate)
 			{
-				Ray2D ray = new Ray2D(transform.position,-transform.right);
+				Ray2D ray = new Ray2D(transform.position,laserVect);
 				// The raycast follows laserVect, so the beam points out of the wall the portal
 				// sits on.
 				RaycastHit2D hit = Physics2D.Raycast(transform.position,laserVect);

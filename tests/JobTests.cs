@@ -223,8 +223,12 @@ public class JobTests
     {
         Open(1, choosen: 1);
         Place(hit, "WallA.Left");
-        var beam = Place(sender, "WallB.Down").GetComponent<LineRenderer>();
+        var beam = Place(sender, "WallB.Up").GetComponent<LineRenderer>();
         Script<LaserCreatorScript>().laserOpen();
+        Frames(3);
+        Near(-3, 24.15f, beam.end);
+
+        Place(sender, "WallB.Down");
         Frames(3);
         Assert.True(beam.enabled);
         Near(-3, -3.35f, beam.end);
