@@ -2,7 +2,7 @@ using UnityEngine;
 
 /// <summary>
 /// Aims at the mouse and spawns disks. Only the instance tagged Player creates the two portals,
-/// hidden and parked far off until a disk places them.
+/// hidden and parked far off until a disk places them, and drives the aim laser.
 /// </summary>
 public class GunRotate : MonoBehaviour
 {
@@ -73,7 +73,8 @@ public class GunRotate : MonoBehaviour
         // range.
         if (mouse.y > -3.9f)
         {
-            laserObj.setMouseBool(true);
+            if (laserObj != null)
+                laserObj.setMouseBool(true);
 
             Quaternion gunAngle = Quaternion.LookRotation(transform.position - mouse, Vector3.forward);
             transform.rotation = gunAngle;
@@ -83,7 +84,8 @@ public class GunRotate : MonoBehaviour
 
         else
         {
-            laserObj.setMouseBool(false);
+            if (laserObj != null)
+                laserObj.setMouseBool(false);
         }
     }
 

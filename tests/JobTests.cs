@@ -87,9 +87,12 @@ public class JobTests
     public void GunTurnsToTheMouseAndTheAimBeamFollowsIt()
     {
         Open(1);
+        var untagged = new GameObject("Gun").AddComponent<GunRotate>();
+        untagged.transform.position = new Vector3(0, -2.5f, 0);
         Input.mousePosition = new Vector3(4, -2.5f, 0);
         Frames(2);
         Assert.Equal(270, Find("part_rock2et").transform.eulerAngles.z, 3);
+        Assert.Equal(270, untagged.transform.eulerAngles.z, 3);
         var beam = Find("Laser").GetComponent<LineRenderer>();
         Assert.True(beam.enabled);
         Near(-5.2f, -2.5f, beam.start);
