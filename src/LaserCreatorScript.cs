@@ -80,12 +80,13 @@ public class LaserCreatorScript : MonoBehaviour {
 					else if(hit.transform.gameObject.tag=="OrangeLaser")
 					{
 						bluScriptObj.secondLaser();
+						laser.SetPosition (1, hit.point);
 					}
 					else if(hit.transform.gameObject.tag=="BlueLaser")
 					{
 						
 						ornScriptObj.secondLaser();
-						
+						laser.SetPosition (1, hit.point);
 					}
 					else if(hit.transform.gameObject.tag == "LaserBoltHome")
 					{
