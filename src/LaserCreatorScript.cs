@@ -65,6 +65,7 @@ public class LaserCreatorScript : MonoBehaviour {
 					if(hit.transform.gameObject.tag=="Bullet")
 					{
 						Destroy(hit.transform.gameObject);
+						laser.SetPosition (1, hit.point);
 					}
 					else if(hit.transform.gameObject.tag == "Player")
 					{
@@ -74,6 +75,7 @@ public class LaserCreatorScript : MonoBehaviour {
 						ornScriptObj.secondLaserCloser();						
 						blObj.ClearList();
 						ornObj.ClearList();
+						laser.SetPosition (1, hit.point);
 						
 						Application.LoadLevel(PlayerPrefs.GetInt("ChoosenLevel"));
 					}
