@@ -57,8 +57,6 @@ public class BluePortalScript: MonoBehaviour
 	// Update is called once per frame
 	void Update () 
     {
-        bool isOpen = true;
-
         // Stopping first keeps one fireLaser loop at a time. Stopping by name only affects
         // coroutines started by name.
         StopCoroutine("fireLaser");
@@ -83,8 +81,7 @@ public class BluePortalScript: MonoBehaviour
             ActObj.setBlueTransform(gameObject);
 
 
-        // isOpen is always true, so this passes activeInHierarchy as it is.
-        orangeDiskObj.setBlueBool(gameObject.activeInHierarchy == isOpen);
+        orangeDiskObj.setBlueBool(gameObject.activeInHierarchy);
 
         // Any facing other than the four keeps the previous laserVect.
         if (transform.rotation == toUp)

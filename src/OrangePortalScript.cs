@@ -46,7 +46,6 @@ public class OrangePortalScript : MonoBehaviour {
 	// Update is called once per frame
 	void Update () 
 	{
-		bool trueBool = true;
 		// Stopped every frame and restarted only while the second beam is allowed, so clearing
 		// isSecondCanOpen stops it on the next frame.
 		StopCoroutine ("fireLaser");
@@ -76,7 +75,7 @@ public class OrangePortalScript : MonoBehaviour {
 		}
 		// Tells the blue disk whether this portal is active, so the blue side knows if passing
 		// through is allowed.
-		blObj.setOrangeBool (gameObject.activeInHierarchy == trueBool);
+		blObj.setOrangeBool (gameObject.activeInHierarchy);
 
 		// Beam direction follows the portal's rotation; for any other rotation laserVect keeps its
 		// last value.
