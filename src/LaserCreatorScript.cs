@@ -121,7 +121,6 @@ public class LaserCreatorScript : MonoBehaviour {
 			else
 			{
 				laser.enabled = false;
-				Ray2D ray = new Ray2D(transform.position,transform.position);
 			}
 			yield return null;
 		

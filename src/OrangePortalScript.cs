@@ -174,7 +174,6 @@ public class OrangePortalScript : MonoBehaviour {
 			else
 			{
 				laser.enabled = false;
-				Ray2D ray = new Ray2D(transform.position,transform.position);
 				laser.SetPosition (0, transform.position);
 				laser.SetPosition (1, transform.position);
 			}
