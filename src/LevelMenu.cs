@@ -6,7 +6,7 @@ public class LevelMenu : MonoBehaviour
 {
 		public Material openLevel;
 		private int choosenLevel, lastLevel;
-	public List<UnityEngine.UI.Button> buttonList = new List<UnityEngine.UI.Button> ();
+	public List<Button> buttonList = new List<Button> ();
 
 		// Use this for initialization
 		void Start ()

@@ -11,7 +11,7 @@ public class Touch2 : MonoBehaviour, IPointerDownHandler,IPointerUpHandler {
 		// Needs an object named "Canvas" with an AxisTouchButton among its children. Both are
 		// looked up once, at start.
 		canvasObj = GameObject.Find("Canvas");
-		axObj = canvasObj.GetComponentInChildren<AxisTouchButton> () as AxisTouchButton;
+		axObj = canvasObj.GetComponentInChildren<AxisTouchButton> ();
 	}
 	
 	// Update is called once per frame
