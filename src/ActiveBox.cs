@@ -24,7 +24,7 @@ public class ActiveBox : MonoBehaviour
     Quaternion toRight = Quaternion.Euler(new Vector3(0,0,0));
     Quaternion toDown = Quaternion.Euler(new Vector3(0,0,-90));
 
-    Quaternion boxRotaion = Quaternion.Euler(Vector3.zero);
+    Quaternion boxRotation = Quaternion.Euler(Vector3.zero);
 
     // Use this for initialization
     void Start()
@@ -36,7 +36,7 @@ public class ActiveBox : MonoBehaviour
 	void Update () {
 
         // Rotation is reset every frame, so physics never leaves the box tipped.
-        gameObject.transform.rotation = boxRotaion;
+        gameObject.transform.rotation = boxRotation;
 
         // Needs the character found in Start; the flag is used below to decide whether the laser
         // may reopen.

@@ -16,7 +16,7 @@ public class BlueDiskScript : MonoBehaviour
     /// Set from outside through setOrangeBool; while true, the wall under the blue portal is made
     /// passable.
     /// </summary>
-    static bool isOrenge = false;
+    static bool isOrange = false;
 
     static bool isWallList = false;
 
@@ -60,7 +60,7 @@ public class BlueDiskScript : MonoBehaviour
     {
         wallList.Clear();
         isWallList = false;
-        isOrenge = false;
+        isOrange = false;
     }
 
     /// <summary>
@@ -69,7 +69,7 @@ public class BlueDiskScript : MonoBehaviour
     /// </summary>
     public void setOrangeBool(bool orange)
     {
-        isOrenge = orange;
+        isOrange = orange;
 
         if (orange && isWallList)
         {
@@ -117,7 +117,7 @@ public class BlueDiskScript : MonoBehaviour
             isWallList = true;
 
             // Order in layer
-            if (isOrenge)
+            if (isOrange)
             {
                 other.gameObject.collider2D.isTrigger = true;
                 other.gameObject.transform.parent.gameObject.renderer.sortingOrder = 1;
@@ -151,7 +151,7 @@ public class BlueDiskScript : MonoBehaviour
             isWallList = true;
 
             // Order in layer
-            if (isOrenge)
+            if (isOrange)
             {
                 other.gameObject.collider2D.isTrigger = true;
                 other.gameObject.transform.parent.gameObject.renderer.sortingOrder = 1;
@@ -184,7 +184,7 @@ public class BlueDiskScript : MonoBehaviour
 
 
             // Order in layer
-            if (isOrenge)
+            if (isOrange)
             {
                 other.gameObject.collider2D.isTrigger = true;
                 other.gameObject.transform.parent.gameObject.renderer.sortingOrder = 1;
@@ -215,7 +215,7 @@ public class BlueDiskScript : MonoBehaviour
 
 
             // Order in layer
-            if (isOrenge)
+            if (isOrange)
             {
                 other.gameObject.collider2D.isTrigger = true;
                 other.gameObject.transform.parent.gameObject.renderer.sortingOrder = 1;
