@@ -108,8 +108,7 @@ public class BlueDiskScript : MonoBehaviour
             // same pattern with their own offset and angle.
             bluePortal.transform.position = other.transform.position - new Vector3(0.15f, 0, 0);
 
-            Quaternion updatedRotation = Quaternion.Euler(new Vector3(0, 0, 180));
-            bluePortal.transform.rotation = updatedRotation;
+            bluePortal.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 180));
 
             bluePortal.SetActive(true);
 
@@ -142,8 +141,7 @@ public class BlueDiskScript : MonoBehaviour
             bluePortal.transform.position = other.transform.position - new Vector3(-0.15f, 0, 0);
 
 
-            Quaternion updatedRotation = Quaternion.Euler(new Vector3(0, 0, 0));
-            bluePortal.transform.rotation = updatedRotation;
+            bluePortal.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 0));
 
             bluePortal.SetActive(true);
 
@@ -174,8 +172,7 @@ public class BlueDiskScript : MonoBehaviour
             bluePortal.transform.position = other.transform.position - new Vector3(0, 0.15f, 0);
 
 
-            Quaternion updatedRotation = Quaternion.Euler(new Vector3(0, 0, -90));
-            bluePortal.transform.rotation = updatedRotation;
+            bluePortal.transform.rotation = Quaternion.Euler(new Vector3(0, 0, -90));
 
             bluePortal.SetActive(true);
 
@@ -205,8 +202,7 @@ public class BlueDiskScript : MonoBehaviour
             bluePortal.transform.position = other.transform.position - new Vector3(0, -0.15f, 0);
 
 
-            Quaternion updatedRotation = Quaternion.Euler(new Vector3(0, 0, 90));
-            bluePortal.transform.rotation = updatedRotation;
+            bluePortal.transform.rotation = Quaternion.Euler(new Vector3(0, 0, 90));
 
             bluePortal.SetActive(true);
 

@@ -76,8 +76,7 @@ public class GunRotate : MonoBehaviour
             if (laserObj != null)
                 laserObj.setMouseBool(true);
 
-            Quaternion gunAngle = Quaternion.LookRotation(transform.position - mouse, Vector3.forward);
-            transform.rotation = gunAngle;
+            transform.rotation = Quaternion.LookRotation(transform.position - mouse, Vector3.forward);
             // Only z is kept, so the gun turns in the 2D plane.
             transform.eulerAngles = new Vector3(0, 0, transform.eulerAngles.z);
         }

@@ -97,8 +97,7 @@ public class OrangeDiskScript : MonoBehaviour {
 			// axis and rotation.
 			orangePortal.transform.position = other.transform.position-new Vector3(0.15f,0,0);
 
-			Quaternion rotate = Quaternion.Euler(new Vector3(0,0,180));
-			orangePortal.transform.rotation = rotate;
+			orangePortal.transform.rotation = Quaternion.Euler(new Vector3(0,0,180));
 			orangePortal.SetActive(true);
 			wallList.Add(other.gameObject);
 			isWallList = true;
@@ -123,8 +122,7 @@ public class OrangeDiskScript : MonoBehaviour {
 
 			orangePortal.transform.position = other.transform.position-new Vector3(-0.15f,0,0);
 
-			Quaternion rotate = Quaternion.Euler(new Vector3(0,0,0));
-			orangePortal.transform.rotation = rotate;
+			orangePortal.transform.rotation = Quaternion.Euler(new Vector3(0,0,0));
 			orangePortal.SetActive(true);
 			wallList.Add(other.gameObject);
 			isWallList = true;
@@ -147,8 +145,7 @@ public class OrangeDiskScript : MonoBehaviour {
 			}
 
 			orangePortal.transform.position = other.transform.position-new Vector3(0,0.15f,0);
-			Quaternion rotate = Quaternion.Euler(new Vector3(0,0,-90));
-			orangePortal.transform.rotation = rotate;
+			orangePortal.transform.rotation = Quaternion.Euler(new Vector3(0,0,-90));
 			orangePortal.SetActive(true);
 
 			wallList.Add(other.gameObject);
@@ -171,8 +168,7 @@ public class OrangeDiskScript : MonoBehaviour {
 			}
 			orangePortal.transform.position = other.transform.position-new Vector3(0,-0.15f,0);
 
-			Quaternion rotate = Quaternion.Euler(new Vector3(0,0,90));
-			orangePortal.transform.rotation = rotate;
+			orangePortal.transform.rotation = Quaternion.Euler(new Vector3(0,0,90));
 			orangePortal.SetActive(true);
 			wallList.Add(other.gameObject);
 			isWallList = true;
