@@ -103,11 +103,7 @@ public class ActiveBox : MonoBehaviour
                 // -7 leaves as (0, 7).
                 if (transform.rigidbody2D.velocity.x < -5 || transform.rigidbody2D.velocity.x > 5)
                 {
-                    float vector = transform.rigidbody2D.velocity.x;
-
-                    vector = Mathf.Abs(vector);
-
-                    transform.rigidbody2D.velocity = new Vector3(0, vector, 0);
+                    transform.rigidbody2D.velocity = new Vector3(0, Mathf.Abs(transform.rigidbody2D.velocity.x), 0);
                 }
                 
                 else if (transform.rigidbody2D.velocity.y > -10)
@@ -143,9 +139,7 @@ public class ActiveBox : MonoBehaviour
                 // (-8, 1). Otherwise a small fixed push (-0.6, 0.75) is used.
                 if (gameObject.rigidbody2D.velocity.y < -5)
                 {
-                    float vector = gameObject.rigidbody2D.velocity.y;
-
-                    gameObject.rigidbody2D.velocity = new Vector3(vector, 1, 0);
+                    gameObject.rigidbody2D.velocity = new Vector3(gameObject.rigidbody2D.velocity.y, 1, 0);
                 }
 
                 else if (gameObject.rigidbody2D.velocity.y > -4.99f)
@@ -161,10 +155,8 @@ public class ActiveBox : MonoBehaviour
 
                 if (gameObject.rigidbody2D.velocity.y < -5)
                 {
-                    float vector = gameObject.rigidbody2D.velocity.y;
-
                     // Negating vy makes the exit rightward, e.g. vy = -8 gives (8, 1).
-                    gameObject.rigidbody2D.velocity = new Vector3(-vector, 1, 0);
+                    gameObject.rigidbody2D.velocity = new Vector3(-gameObject.rigidbody2D.velocity.y, 1, 0);
                 }
 
                 else if (gameObject.rigidbody2D.velocity.y > -4.99f)
@@ -185,11 +177,7 @@ public class ActiveBox : MonoBehaviour
 
                 if (transform.rigidbody2D.velocity.x < -10 || transform.rigidbody2D.velocity.x > 10)
                 {
-                    float vector = transform.rigidbody2D.velocity.x;
-
-                    vector = Mathf.Abs(vector);
-
-                    transform.rigidbody2D.velocity = new Vector3(0, vector, 0);
+                    transform.rigidbody2D.velocity = new Vector3(0, Mathf.Abs(transform.rigidbody2D.velocity.x), 0);
                 }
 
                 else if (transform.rigidbody2D.velocity.y > -10)
@@ -219,9 +207,7 @@ public class ActiveBox : MonoBehaviour
 
                 if (gameObject.rigidbody2D.velocity.y < -5)
                 {
-                    float vector = gameObject.rigidbody2D.velocity.y;
-
-                    gameObject.rigidbody2D.velocity = new Vector3(vector, 1, 0);
+                    gameObject.rigidbody2D.velocity = new Vector3(gameObject.rigidbody2D.velocity.y, 1, 0);
                 }
 
                 else if (gameObject.rigidbody2D.velocity.y > -4.99f)
@@ -237,9 +223,7 @@ public class ActiveBox : MonoBehaviour
 
                 if (gameObject.rigidbody2D.velocity.y < -5)
                 {
-                    float vector = gameObject.rigidbody2D.velocity.y;
-
-                    gameObject.rigidbody2D.velocity = new Vector3(-vector, 1, 0);
+                    gameObject.rigidbody2D.velocity = new Vector3(-gameObject.rigidbody2D.velocity.y, 1, 0);
                 }
 
                 else if (gameObject.rigidbody2D.velocity.y > -5)
